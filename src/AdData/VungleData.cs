@@ -1,0 +1,14 @@
+using UnityEngine;
+using AdDataExtension;
+
+
+namespace AdData
+{
+	/// <summary>
+	/// The game reads nothing from this network's asset yet; AdMasterData only holds it.
+	/// </summary>
+    [CreateAssetMenu(menuName="ScriptableObject/AssetCreate/VungleData", fileName="VungleDataTable", order=110)]
+    public class VungleData : ScriptableObject, IAdData
+    {
+    }
+}

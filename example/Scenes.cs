@@ -20,6 +20,12 @@ namespace Example
 			{ "StageSelect", StageSelect },
 			{ "StageEnding", StageEnding },
 			{ "Stage01", Stage01.Build },
+			{ "Stage02", Stage02.Build },
+			{ "Stage03", Stage03.Build },
+			{ "Stage04", Stage04.Build },
+			{ "Stage05", Stage05.Build },
+			{ "Stage06", Stage06.Build },
+			{ "Stage07", Stage07.Build },
 		};
 
 		public static void Build(string name)

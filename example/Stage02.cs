@@ -1,0 +1,10 @@
+// Stage02: not built yet.
+namespace Example
+{
+	public static class Stage02
+	{
+		public static void Build()
+		{
+		}
+	}
+}

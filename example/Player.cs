@@ -33,6 +33,8 @@ namespace Example
 		/// <summary>A stage's screens are covered by an open up-screen and the blockers.</summary>
 		static bool Blocked(GameObject go)
 		{
+			var cover = go.GetComponent<Tappable>().cover;
+			if (cover != null && cover.activeInHierarchy) { return true; }
 			var mana = Manager;
 			if (mana == null) { return false; }
 			var all = mana.up_screen.allblocker.activeInHierarchy;

@@ -74,7 +74,7 @@ namespace Example
 			var stump = s.Up("Up_Scr01_WoodStump");
 			up.nestobj = Tap("NestShell", stump, m.OnNestShell);
 			var taps = 0;
-			Tap("NestHole", stump, () => { if (++taps % 3 == 0) { m.OnNestIn(); } });
+			Tap("NestHole", stump, () => { if (++taps % 3 == 0) { m.OnNestIn(); } }, cover: up.nestobj);
 			Tap("NestDummy", stump, m.OnNestDummy);
 			up.itemnutb = Tap("NutB", s.Up("Up_Scr01_NestEnd"), m.OnItemNutB);
 			s.Up("Up_Scr01_NestEndDummy");

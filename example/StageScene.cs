@@ -54,6 +54,8 @@ namespace Example
 				mana.item.slots.Add(Tap("Item" + (i + 1), mana.item.gameObject, () => mana.OnItemBtn(num)).With<UILabel>());
 			}
 
+			IgnoreRaycast(uiroot);
+
 			screens = Obj("Screens");
 			mana.screen = screens.With<UI_Screen>();
 			mana.screen.now_screen = first;
@@ -68,6 +70,13 @@ namespace Example
 			mana.up_screen.allblocker = Obj("AllBlocker", ups, false);
 			mana.up_screen.allblocker.With<Collider2D>();
 			Up("Up_Text");
+		}
+
+		/// <summary>The toolbars are on the UI camera: the scene's raycasts (Gimmic) don't reach them.</summary>
+		static void IgnoreRaycast(GameObject go)
+		{
+			go.layer = 2;
+			for (int i = 0; i < go.transform.childCount; i++) { IgnoreRaycast(go.transform.GetChild(i).gameObject); }
 		}
 
 		static GameObject Bar(string name, GameObject parent)

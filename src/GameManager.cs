@@ -26,10 +26,11 @@ public class GameManager : MonoBehaviour {
 
 
 	#region Unity関数
-	//各ステージのStartが最初に待つ共通の準備
+	//各ステージのStartが最初に待つ共通の準備（上ツールバーとアイテム欄はここで出す）
 	protected virtual IEnumerator Start (){
 		GameEngine.stage_num = stage_num;
 		ui.tool.Init ();
+		ui.tool.top.obj.SetActive (true);
 		ui.fade.Init ();
 		ui.fade.i_fade.color = Color.black;
 		item.Refresh ();
@@ -65,9 +66,10 @@ public class GameManager : MonoBehaviour {
 	}
 
 	#region 画面移動
-	//画面を移り、移動矢印を合わせてからLocationEventを呼ぶ
+	//画面を移り（画面のブロッカーは外れる）、移動矢印を合わせてからLocationEventを呼ぶ
 	public void LocationMove (string screen_name){
 		screen.ScreenMove (screen_name);
+		screen.blocker.SetActive (false);
 		ui.tool.ChangeBtnMove (screen.now_screen, GameEngine.stage_num);
 		LocationEvent (screen.now_screen);
 	}

@@ -82,7 +82,7 @@ namespace UnityEngine
 
 		internal static T Hit<T>() where T : Behaviour
 		{
-			var c = target != null ? target.GetComponent<T>() : null;
+			var c = target != null && target.layer != 2 ? target.GetComponent<T>() : null;
 			return c != null && c.enabled && c.gameObject.activeInHierarchy ? c : null;
 		}
 	}

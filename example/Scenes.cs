@@ -64,10 +64,10 @@ namespace Example
 			var root = Obj("Openning");
 			var op = root.With<Openning>();
 			op.fade = Fade(root);
-			op.opscene = Enumerable.Range(1, 4).Select(i => Label("Scene" + i, root, "[background " + i + "]", i == 1)).ToList();
+			op.opscene = Enumerable.Range(0, 4).Select(i => Label("Scene" + i, root, "[background " + i + "]", i == 0)).ToList();
 			var turn = Tween<TweenPosition>(op.opscene[1], 2.0f);
 			turn.to = new Vector3(-200f, 0f);
-			op.oplabel = Enumerable.Range(1, 13).Select(i => Label("Caption" + i, root, "caption " + i, false)).ToList();
+			op.oplabel = Enumerable.Range(0, 13).Select(i => Label("Caption" + i, root, "caption " + i, false)).ToList();
 			op.carsol = Label("Cursor", root, "(tap)", false);
 			op.oldarm1 = Tween<TweenAlpha>(Obj("OldArm1", root), 1.0f);
 			op.oldarm2 = Tween<TweenAlpha>(Obj("OldArm2", root), 1.0f);

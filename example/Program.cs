@@ -17,7 +17,7 @@ namespace Example
 		public static int Main(string[] args)
 		{
 			Player.Load(args.Length > 0 ? args[0] : "Title");
-			Player.Wait(Player.Moment);
+			Player.Wait(3 * Player.Moment);
 			Console.WriteLine(Player.View());
 			string line;
 			while ((line = Console.ReadLine()) != null)

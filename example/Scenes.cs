@@ -100,6 +100,7 @@ namespace Example
 			}
 			select.foot = Label("Foot", root, "(footprints)", false);
 			Tap("Home", root, select.OnHomeBtn);
+			Ads.StageSelect(root);
 		}
 
 		static void StageEnding()

@@ -74,6 +74,8 @@ public class AdInterstitial : Singleton<AdInterstitial>
 
 		// Only the instance that passes CheckInstance persists across scene loads.
 		DontDestroyOnLoad(gameObject);
+		Init();
+		StartCoroutine(DataDeserialize());
 	}
 
 	/// <summary>

@@ -623,7 +623,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 			InitInsteDelete(aspname);
 			LogWarning("AdShowException ASP Name: " + aspname);
 
-			SubInsteInit();
+			InsteTypeChange(SubInsteInit());
 			LogWarning("AdInitException New InitInste: " + InsteType);
 		}
 	}

@@ -1,3 +1,4 @@
+using System.Reflection;
 using AdData;
 using Example;
 using UnityEngine;
@@ -52,6 +53,36 @@ namespace Game.Tests
 			Load("StageSelect");
 			Assert.Contains(shown, Printed);
 			Assert.DoesNotContain("[ad] nend full board", Printed);
+		}
+
+		[Fact]
+		public void AShowThatFailsMovesBothSlotsToTheFallback()
+		{
+			var data = Layer("{'nenddata':{'fullboard':{'spotid':''}}}");
+			Load("StageSelect");
+			Assert.Contains("[ad] imobile 200003", Printed);
+
+			JsonUtility.FromJsonOverwrite("{\"publisherid\":\"\"}", data.imobiledata);
+			AdInterstitial.Instance.SelectInsteShow();
+			AdInterstitial.Instance.SelectInsteShow();
+			AdInterstitial.Instance.FocusInsteShow();
+			Assert.Equal(2, Printed.Split("[ad] google interstitial").Length - 1);
+			Assert.DoesNotContain("[ad] nend interstitial", Printed);
+		}
+
+		[Theory]
+		[InlineData("admob,fluct,zucks", "fluct", "admob,zucks")]
+		[InlineData("fluct,zucks", "fluct", "zucks")]
+		[InlineData("admob,fluct", "fluct", "admob")]
+		[InlineData("imobilebig,admob,imobilefull", "imobilebig,imobilefull", "admob")]
+		public void InitInsteDeleteCutsTheNamesAndTheirCommas(string list, string names, string left)
+		{
+			var layer = Ads.Layer(Ads.Data());
+			var field = typeof(AdInterstitial).GetField("sub_inste", BindingFlags.Instance | BindingFlags.NonPublic);
+			field.SetValue(layer, list);
+			typeof(AdInterstitial).GetMethod("InitInsteDelete", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(layer, new object[] { names.Split(',') });
+			Assert.Equal(left, field.GetValue(layer));
 		}
 	}
 }

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Reflection;
 using AdData;
+using AdExtension;
 using Example;
 using UnityEngine;
 using Xunit;
@@ -83,6 +85,26 @@ namespace Game.Tests
 			typeof(AdInterstitial).GetMethod("InitInsteDelete", BindingFlags.Instance | BindingFlags.NonPublic)
 				.Invoke(layer, new object[] { names.Split(',') });
 			Assert.Equal(left, field.GetValue(layer));
+		}
+
+		[Theory]
+		[InlineData("{}", "[ad] nend video 100003", "nend PLAY,nend FINISH,nend CLOSE,nend LOAD_COMPLETE")]
+		[InlineData("{'nenddata':{'movie':{'apikey':''}}}", "[ad] maio video", "maio PLAY,maio FINISH,maio CLOSE")]
+		[InlineData("{'nenddata':{'movie':{'apikey':''}},'maiodata':{'and':{'mediaid':''}}}", "[ad] unityads rewardedVideo", "unityads PLAY,unityads FINISH")]
+		public void TheRewardedMovieIsNendThenMaioThenUnityAds(string json, string shown, string states)
+		{
+			var events = new List<string>();
+			MovieEvent record = (asp, state, reason) => events.Add(asp + " " + state);
+			Layer(json);
+			AdInterstitial.OnMovieEvent += record;
+			AdInterstitial.Instance.MovieShow();
+			Wait(0.1f);
+			AdInterstitial.OnMovieEvent -= record;
+
+			Assert.Contains(shown, Printed);
+			Assert.Equal(states, string.Join(",", events));
+			Assert.True(AdInterstitial.IsExclusion);
+			NoExceptions();
 		}
 	}
 }

@@ -1,7 +1,9 @@
 // Stand-in for the game's UnityAds helper (UnityAdsUtility) over Unity's ad service. It is an ad
 // service and is not rebuilt: the project holds no UnityAds IDs, so it is always ready here; a
-// show prints what it would play and raises the finish event.
+// show prints what it would play, returns, and the video ends in the next frame with the finish
+// event.
 using System;
+using UnityEngine;
 
 public static class UnityAdsUtility
 {
@@ -18,9 +20,19 @@ public static class UnityAdsUtility
 	static bool Play(string placement)
 	{
 		Console.WriteLine("[ad] unityads " + placement);
-		if (OnFinished != null) { OnFinished(); }
+		new GameObject("UnityAdsVideo").AddComponent<Video>();
 		return true;
 	}
 
 	public static void Release() { }
+
+	/// <summary>The video on screen: it has played through by its first frame.</summary>
+	sealed class Video : MonoBehaviour
+	{
+		void Start()
+		{
+			if (OnFinished != null) { OnFinished(); }
+			Destroy(gameObject);
+		}
+	}
 }

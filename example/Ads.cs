@@ -1,5 +1,6 @@
 // The ad layer's objects as the scenes that show ads hold them: the AdInterstitial object with its
-// AdMasterData and the networks' data assets (their values ship in src/AdData/AdMasterData.json).
+// AdMasterData and the networks' data assets (their values ship in src/AdData/AdMasterData.json),
+// and the recommended-apps panel (OsusumePack) with its banner and frame.
 using System;
 using System.IO;
 using System.Text.Json;
@@ -62,10 +63,21 @@ namespace Example
 			return layer;
 		}
 
-		/// <summary>The stage select's ad objects: the layer.</summary>
+		/// <summary>
+		/// The stage select's ad objects: the layer, and the recommended-apps banner, whose collider
+		/// bounds place the web view; a tap on it opens the panel if it may show.
+		/// </summary>
 		public static void StageSelect(GameObject root)
 		{
+			Obj("Main Camera").With<Camera>();
 			Layer(Data());
+			var pack = Obj("Osusume", root).With<OsusumePack>();
+			var frame = Obj("OsusumeFrame", pack.gameObject, false);
+			Tap("OsusumeClose", frame, pack.Close);
+			var banner = Tap("OsusumeBanner", root, () => { if (pack.EnableDisplay()) { pack.Display(); } });
+			banner.GetComponent<Collider2D>().bounds = new Bounds(new Vector3(540f, 900f), new Vector3(880f, 1000f));
+			Set(pack, "frame", frame);
+			Set(pack, "sprite", banner.With<UI2DSprite>());
 		}
 	}
 }

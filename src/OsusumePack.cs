@@ -57,6 +57,8 @@ public class OsusumePack : MonoBehaviour {
     }
 
     void Start() {
+        rate = Act.ActData.GetInt("osusume_rate");
+        installed = Act.ActData.GetString("osusume_installed");
     }
 
     public bool EnableDisplay() {

@@ -37,5 +37,24 @@ namespace Game.Tests
 				InstallCheckPlugin.installed.Clear();
 			}
 		}
+
+		[Fact]
+		public void RemoveAdsBoughtShowsNoAdAndGivesTheToolbarItsNoAdsLayout()
+		{
+			PlayerPrefs.SetInt(IAPConstans.ItemID_0001, 1);
+			Load("StageSelect");
+			Tap("OsusumeBanner");
+			Assert.DoesNotContain("[ad]", Printed);
+			Assert.False(CanTap("OsusumeClose"));
+
+			Load("Stage01");
+			var tool = Object.FindObjectOfType<UI_Toolbar>();
+			var top = tool.top.obj.GetComponent<UI2DSprite>();
+			var bottom = tool.bottom.obj.GetComponent<UI2DSprite>();
+			Assert.Equal(new[] { -20, -112, 130, 50 }, new[] { top.appliedTop, top.appliedBottom, bottom.appliedTop, bottom.appliedBottom });
+			Assert.False(tool.topcover.enabled);
+			Assert.False(tool.btmcover.enabled);
+			NoExceptions();
+		}
 	}
 }

@@ -74,6 +74,8 @@ public class AdInterstitial : Singleton<AdInterstitial>
 
 		// Only the instance that passes CheckInstance persists across scene loads.
 		DontDestroyOnLoad(gameObject);
+		Init();
+		StartCoroutine(DataDeserialize());
 	}
 
 	/// <summary>
@@ -621,7 +623,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 			InitInsteDelete(aspname);
 			LogWarning("AdShowException ASP Name: " + aspname);
 
-			SubInsteInit();
+			InsteTypeChange(SubInsteInit());
 			LogWarning("AdInitException New InitInste: " + InsteType);
 		}
 	}

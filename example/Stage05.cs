@@ -3,7 +3,6 @@
 // door with the broom, the mark on the ground, the way in to Screen_08), Screen_08 (inside: the
 // hearth, the book, the chest with its three dials) and Screen_05 (whom the kimono is for).
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using static Example.Build;
 
@@ -75,11 +74,8 @@ namespace Example
 			for (int i = 0; i < 3; i++)
 			{
 				var num = i;
-				var dial = Tap("Dial" + (i + 1), panel, () => input.OnBtn(num), is3d: true);
-				var digits = dial.With<SpriteController>();
-				digits.sprite = Enumerable.Range(0, 10).Select(d => new Sprite { name = d.ToString() }).ToList();
-				dial.With<UI2DSprite>().sprite2D = digits.sprite[0];
-				input.btnnums.Add(digits);
+				var dial = Dial("Dial" + (i + 1), panel, 10, () => input.OnBtn(num));
+				input.btnnums.Add(dial);
 				input.btncols.Add(dial.GetComponent<Collider>());
 			}
 

@@ -3,7 +3,6 @@
 // is for), Screen_06 (the nailed back door and the lamp), Screen_07 (behind it: the kitchen, the dark
 // floor and the fire hook) and Screen_08 (the room: the chest with its two coded drawers, the hearth).
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using static Example.Build;
 
@@ -116,11 +115,8 @@ namespace Example
 			for (int i = 0; i < 3; i++)
 			{
 				var num = i;
-				var dial = Tap("Dial" + (i + 1), input1, () => top.OnBtn(num), is3d: true);
-				var signs = dial.With<SpriteController>();
-				signs.sprite = Enumerable.Range(0, 5).Select(n => new Sprite { name = n.ToString() }).ToList();
-				dial.With<UI2DSprite>().sprite2D = signs.sprite[0];
-				top.btns.Add(signs);
+				var dial = Dial("Dial" + (i + 1), input1, 5, () => top.OnBtn(num));
+				top.btns.Add(dial);
 				top.btncols.Add(dial.GetComponent<Collider>());
 			}
 

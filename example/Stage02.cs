@@ -1,7 +1,6 @@
 // Stage02: the snow tower. Screen_00 (the village, the way to Screen_05), Screen_01 (the wood
 // stump and the mountain), Screen_02 (the tree), Screen_05 (whom the snow is for), Screen_10 (the
 // root route, five left-or-right picks) and Screen_11 (the snow field at its end).
-using System.Linq;
 using UnityEngine;
 using static Example.Build;
 
@@ -38,8 +37,8 @@ namespace Example
 				itembranch = Tap("Branch", s.Up("Up_Scr01_WoodStump"), m.OnItemBranch),
 				branchleaf = Tap("BranchLeaf", s.Up("item_64_branch"), m.OnUpItemBranch),
 				itemsnow = Obj("SnowBall", snow),
-				okroot = Enumerable.Range(1, 5).Select(i => Obj("RouteOk" + i, scr10, false)).ToList(),
-				ngroot = Enumerable.Range(1, 5).Select(i => Obj("RouteNg" + i, scr10, false)).ToList(),
+				okroot = Objs("RouteOk", 5, scr10),
+				ngroot = Objs("RouteNg", 5, scr10),
 				snowobjs = Objs("SnowPiece", 3, snow),
 			};
 			Tap("SnowBallUp", s.Up("item_64_snowball"), m.OnUpItemSnow);

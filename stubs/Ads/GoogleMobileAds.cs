@@ -3,7 +3,6 @@
 // "loads" at once when it has a unit ID, prints what it would show, and raises the SDK's events;
 // with no unit ID the load fails, and a destroyed ad can't be shown.
 using System;
-using System.Collections.Generic;
 
 namespace GoogleMobileAds.Api
 {
@@ -11,12 +10,8 @@ namespace GoogleMobileAds.Api
 
 	public class AdSize
 	{
-		public static readonly AdSize Banner = new AdSize(320, 50);
-		public static readonly AdSize MediumRectangle = new AdSize(300, 250);
-
-		public int Width { get; }
-		public int Height { get; }
-		public AdSize(int width, int height) { Width = width; Height = height; }
+		public static readonly AdSize Banner = new AdSize();
+		public static readonly AdSize MediumRectangle = new AdSize();
 	}
 
 	public class AdFailedToLoadEventArgs : EventArgs
@@ -24,21 +19,14 @@ namespace GoogleMobileAds.Api
 		public string Message { get; set; }
 	}
 
+	/// <summary>Test devices only matter to the real service; the request carries nothing here.</summary>
 	public class AdRequest
 	{
-		public List<string> TestDevices { get; } = new List<string>();
-
 		public class Builder
 		{
-			readonly AdRequest request = new AdRequest();
+			public Builder AddTestDevice(string deviceId) { return this; }
 
-			public Builder AddTestDevice(string deviceId)
-			{
-				request.TestDevices.Add(deviceId);
-				return this;
-			}
-
-			public AdRequest Build() { return request; }
+			public AdRequest Build() { return new AdRequest(); }
 		}
 	}
 
@@ -61,8 +49,6 @@ namespace GoogleMobileAds.Api
 			loaded = true;
 			if (OnAdLoaded != null) { OnAdLoaded(this, EventArgs.Empty); }
 		}
-
-		public bool IsLoaded() { return loaded && !destroyed; }
 
 		/// <summary>Shown and closed at once; the SDK then wants a new ad.</summary>
 		public void Show()

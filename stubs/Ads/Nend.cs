@@ -115,11 +115,7 @@ namespace NendUnityPlugin.AD.FullBoard
 
 namespace NendUnityPlugin.AD.Video
 {
-	public class NendAdRewardedItem
-	{
-		public string currencyName = string.Empty;
-		public int currencyAmount;
-	}
+	public class NendAdRewardedItem { }
 
 	public abstract class NendAdVideo : NendUnityPlugin.AD.NendAdBase
 	{
@@ -164,13 +160,12 @@ namespace NendUnityPlugin.AD.Video
 
 	public class NendAdInterstitialVideo : NendAdVideo
 	{
-		string fallbackSpot;
-
 		NendAdInterstitialVideo(string spotId, string apiKey) : base(spotId, apiKey) { }
 
 		public static NendAdInterstitialVideo NewVideoAd(string spotId, string apiKey) { return new NendAdInterstitialVideo(spotId, apiKey); }
 
-		public void AddFallbackFullboard(string spotId, string apiKey) { fallbackSpot = spotId; }
+		/// <summary>The full board only stands in when a video fails to load, which it doesn't here.</summary>
+		public void AddFallbackFullboard(string spotId, string apiKey) { }
 	}
 
 	public class NendAdRewardedVideo : NendAdVideo

@@ -18,7 +18,6 @@ namespace UnityEngine
 		public static void InitState(int seed) { rng = new System.Random(seed); }
 		/// <summary>The integer form never returns max.</summary>
 		public static int Range(int min, int max) { return max > min ? min + rng.Next(max - min) : min; }
-		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 	}
 
 	public static class Screen

@@ -208,14 +208,6 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public abstract class CustomYieldInstruction : IEnumerator
-	{
-		public abstract bool keepWaiting { get; }
-		public object Current { get { return null; } }
-		public bool MoveNext() { return keepWaiting; }
-		public void Reset() { }
-	}
-
 	public class AsyncOperation : YieldInstruction
 	{
 		public virtual bool isDone { get; protected set; }
@@ -244,7 +236,7 @@ namespace UnityEngine
 				var at = Time.time + w.seconds;
 				until = () => Time.time >= at - 0.0001f;
 			}
-			else if (y is IEnumerator nested && !(y is CustomYieldInstruction))
+			else if (y is IEnumerator nested)
 			{
 				y = owner.StartCoroutine(nested);
 			}
@@ -255,8 +247,7 @@ namespace UnityEngine
 				until = () => false;
 				return true;
 			}
-			if (y is CustomYieldInstruction custom) { until = () => !custom.keepWaiting; }
-			else if (y is AsyncOperation op) { until = () => op.isDone; }
+			if (y is AsyncOperation op) { until = () => op.isDone; }
 			else if (until == null)
 			{
 				// null or anything else: the next frame.

@@ -17,8 +17,6 @@ namespace UnityEngine
 
 		public static Vector3 mousePosition { get; private set; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
-		public static bool GetMouseButton(int button) { return button == 0 && held; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
 		/// <summary>True while taps or drags are still queued.</summary>
 		public static bool busy { get { return frames.Count > 0 || held; } }
 

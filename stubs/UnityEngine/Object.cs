@@ -87,13 +87,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
-
-		public T GetComponentInChildren<T>()
-		{
-			var own = GetComponent<T>();
-			if (own != null) { return own; }
-			return transform.children.Select(t => t.gameObject.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
-		}
 	}
 
 	public class Component : Object
@@ -104,7 +97,6 @@ namespace UnityEngine
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 	}
 
 	public class Behaviour : Component
@@ -161,17 +153,6 @@ namespace UnityEngine
 		{
 			get { return parentT == null ? localPosition : parentT.position + localPosition; }
 			set { localPosition = parentT == null ? value : value - parentT.position; }
-		}
-
-		/// <summary>The direct child of that name, or a path such as "a/b".</summary>
-		public Transform Find(string path)
-		{
-			Transform t = this;
-			foreach (var part in path.Split('/'))
-			{
-				t = t?.children.FirstOrDefault(c => c.name == part);
-			}
-			return t;
 		}
 	}
 }

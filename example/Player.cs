@@ -31,11 +31,10 @@ namespace Example
 		}
 
 		/// <summary>A stage's screens are covered by an open up-screen and the blockers.</summary>
-		static bool Blocked(GameObject go)
+		static bool Blocked(GameObject go, GameManager mana)
 		{
 			var cover = go.GetComponent<Tappable>().cover;
 			if (cover != null && cover.activeInHierarchy) { return true; }
-			var mana = Manager;
 			if (mana == null) { return false; }
 			var all = mana.up_screen.allblocker.activeInHierarchy;
 			if (Under(go, mana.screen.gameObject))
@@ -54,7 +53,8 @@ namespace Example
 
 		public static List<GameObject> Tappables()
 		{
-			return Engine.Objects.Where(g => g.activeInHierarchy && g.GetComponent<Tappable>() != null && ColliderOn(g) && !Blocked(g)).ToList();
+			var mana = Manager;
+			return Engine.Objects.Where(g => g.activeInHierarchy && g.GetComponent<Tappable>() != null && ColliderOn(g) && !Blocked(g, mana)).ToList();
 		}
 
 		/// <summary>A tappable object by its name, or the item bar's slot that holds that item.</summary>

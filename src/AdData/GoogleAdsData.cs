@@ -25,7 +25,11 @@ namespace AdData
 			/// comes back unchanged.
 			/// </summary>
 			public string   ID      {  get {
+#if UNITY_IOS
+                string id = this.ios;
+#else
                 string id = this.and;
+#endif
                 bool isMatch = false;
                 for (int i = 0, n = asprules.Count; i < n; ++i) {
                     isMatch = id.IsMatch(asprules[i]);

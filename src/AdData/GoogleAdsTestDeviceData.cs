@@ -53,15 +53,23 @@ namespace AdData
             
             
         /// <summary>
-        /// Reads the and list, the same list Count measures, so valid indexes run from 0 to Count -
-        /// 1.
+        /// Reads the device's list (ios on iOS, and otherwise), the same list Count measures, so
+        /// valid indexes run from 0 to Count - 1.
         /// </summary>
         public TestDeviceData	this[int index]	{
 		    get {
+#if UNITY_IOS
+                return this.ios[index];
+#else
                 return this.and[index];
+#endif
             }
         }
 
+#if UNITY_IOS
+		public int Count  {	     get {  return this.ios.Count;     }	}
+#else
 		public int Count  {	     get {  return this.and.Count;     }	}
+#endif
 	}
 }

@@ -22,7 +22,11 @@ namespace AdData
 			/// "12a45" gives empty.
 			/// </summary>
 			public string   ID      {  get {
+#if UNITY_IOS
+                string id = this.ios;
+#else
                 string id = this.and;
+#endif
                 if (!id.IsMatch(@"^\d+$")) {
                     return string.Empty;
                 }

@@ -39,8 +39,13 @@ namespace AdData
         [SerializeField] AccountData    ios;
 			
 			
+#if UNITY_IOS
+		public string       MediaID		{  get {  var mid = this.ios.MediaID;  return mid;     }    }
+		public string       SpotID     	{  get {  var sid = this.ios.SpotID;  return sid;     }    }
+#else
 		public string       MediaID		{  get {  var mid = this.and.MediaID;  return mid;     }    }
 		public string       SpotID     	{  get {  var sid = this.and.SpotID;  return sid;     }    }
+#endif
 
         /// <summary>
         /// Both IDs must still be non-empty after these checks.

@@ -124,15 +124,22 @@ public class AdInterstitial : Singleton<AdInterstitial>
 	{
 		MovieInit();
 
-		if (AdUtility.IsJapan)
+		try
 		{
-			InsteType = AdInsteType.Nend;
-			NendInsteInit();
+			if (AdUtility.IsJapan)
+			{
+				InsteType = AdInsteType.Nend;
+				NendInsteInit();
+			}
+			else
+			{
+				InsteType = AdInsteType.Fluct;
+				FluctInit();
+			}
 		}
-		else
+		catch (AdInitException ex)
 		{
-			InsteType = AdInsteType.Fluct;
-			FluctInit();
+			InsteType = InsteInitErr(ex);
 		}
 	}
 
@@ -493,9 +500,10 @@ public class AdInterstitial : Singleton<AdInterstitial>
 	{
 		for (int i = 0; i < aspnames.Length; i++)
 		{
-			// Removal works on raw substrings, then collapses the doubled comma left behind. For
-			// example, "admob,fluct,zucks" minus "fluct" gives "admob,,zucks", then "admob,zucks".
-			sub_inste = sub_inste.Replace(aspnames[i], string.Empty);
+			// Removal empties each entry equal to the name, so "nendfull" stays when "nend" goes, then
+			// collapses the doubled comma left behind. For example, "admob,fluct,zucks" minus "fluct"
+			// gives "admob,,zucks", then "admob,zucks".
+			sub_inste = string.Join(",", sub_inste.Split(',').Select(asp => asp == aspnames[i] ? string.Empty : asp));
 			sub_inste = sub_inste.Replace(",,", ",");
 		}
 
@@ -1023,7 +1031,9 @@ public class AdInterstitial : Singleton<AdInterstitial>
 				}
 				catch (Exception ex)
 				{
+					OnInsteDestroy -= nendinstemovie.Release;
 					nendinstemovie.Release();
+					nendinstemovie = null;
 					LogWarning(ex.Message);
 
 					InitInsteDelete("nmovie");
@@ -1110,13 +1120,12 @@ public class AdInterstitial : Singleton<AdInterstitial>
 			InitInsteDelete("nmovie");
 			LogWarning("AdInitException ASP Name: nmovie");
 
-			// Only the slot currently using nend video is reassigned, and the background slot is
-			// checked first.
+			// Each slot currently using nend video is reassigned.
 			if (InsteType == AdInsteType.NendInsteMovie)
 			{
 				InsteType = SubInsteInit();
 			}
-			else if (SelectInsteType == AdInsteType.NendInsteMovie)
+			if (SelectInsteType == AdInsteType.NendInsteMovie)
 			{
 				SelectInsteType = SubInsteInit();
 			}
@@ -1198,6 +1207,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 			}
 			catch (Exception)
 			{
+				ImobileInsteDestroy(imobile_inste);
 				InitInsteDelete("imobile");
 				throw new AdInitException("imobile");
 			}
@@ -1464,9 +1474,9 @@ public class AdInterstitial : Singleton<AdInterstitial>
 
 		var aspname = GetGoogleAdsAspName(instetype);
 		
-		// An existing entry for this network also lands in the else branch, which throws and
-		// removes the name from sub_inste. Callers must remove the stored entry first, as
-		// GoogleAdsHandleAdClosed does.
+		// An existing entry for this network is kept, as the other networks' Init keep theirs. Only
+		// missing data lands in the else branch, which throws and removes the name from sub_inste.
+		// GoogleAdsHandleAdClosed removes the stored entry first to load a fresh one.
 		if (!googleinstes.ContainsKey(aspname) && data != null)
 		{
 			if (!data.Inste.IsAvailability)
@@ -1520,7 +1530,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 				}
 			}
 		}
-		else
+		else if (data == null)
 		{
 			var init_err = string.Format("{0} Init Err", aspname);
 			Log(init_err);
@@ -2044,6 +2054,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 				}
 				catch (Exception ex)
 				{
+					OnInsteDestroy -= nendmovie.Release;
 					nendmovie.Release();
 					nendmovie = null;
 					LogWarning(ex);
@@ -2196,6 +2207,11 @@ public class AdInterstitial : Singleton<AdInterstitial>
 
 	void UnityAdsInit()
 	{
+		// Unsubscribed first, so a repeated MovieInit wires each handler once.
+		OnInsteDestroy -= UnityAdsEventRelease;
+		UnityAdsUtility.OnFailed -= UnityAdsEventFailed;
+		UnityAdsUtility.OnSkipped -= UnityAdsEventSkipped;
+		UnityAdsUtility.OnFinished -= UnityAdsEventFinished;
 		OnInsteDestroy += UnityAdsEventRelease;
 		UnityAdsUtility.OnFailed += UnityAdsEventFailed;
 		UnityAdsUtility.OnSkipped += UnityAdsEventSkipped;

@@ -77,6 +77,7 @@ namespace Game.Tests
 		[InlineData("fluct,zucks", "fluct", "zucks")]
 		[InlineData("admob,fluct", "fluct", "admob")]
 		[InlineData("imobilebig,admob,imobilefull", "imobilebig,imobilefull", "admob")]
+		[InlineData("imobile,imobiletext,nendfull,nend", "imobile,nend", "imobiletext,nendfull")]
 		public void InitInsteDeleteCutsTheNamesAndTheirCommas(string list, string names, string left)
 		{
 			var layer = Ads.Layer(Ads.Data());
@@ -85,6 +86,34 @@ namespace Game.Tests
 			typeof(AdInterstitial).GetMethod("InitInsteDelete", BindingFlags.Instance | BindingFlags.NonPublic)
 				.Invoke(layer, new object[] { names.Split(',') });
 			Assert.Equal(left, field.GetValue(layer));
+		}
+
+		[Fact]
+		public void WithAdsRemovedAbroadAFluctWithNoIdFallsBackToSubInste()
+		{
+			PlayerPrefs.SetInt(IAPConstans.ItemID_0001, 1);
+			Application.systemLanguage = SystemLanguage.English;
+			Layer("{}");
+			Assert.Equal(AdInsteType.Imobile, AdInterstitial.InsteType);
+			NoExceptions();
+		}
+
+		[Fact]
+		public void WithAdsRemovedAbroadAnotherInitKeepsFluctAndWiresTheMovieOnce()
+		{
+			var events = new List<string>();
+			MovieEvent record = (asp, state, reason) => events.Add(asp + " " + state);
+			PlayerPrefs.SetInt(IAPConstans.ItemID_0001, 1);
+			Application.systemLanguage = SystemLanguage.English;
+			Layer("{'fluctdata':{'inste':{'unitid':{'and':'ca-app-pub-1/2'}}},'nenddata':{'movie':{'apikey':''}},'maiodata':{'and':{'mediaid':''}}}");
+			AdInterstitial.Instance.Init();
+			Assert.Equal(AdInsteType.Fluct, AdInterstitial.InsteType);
+
+			AdInterstitial.OnMovieEvent += record;
+			AdInterstitial.Instance.MovieShow();
+			Wait(0.1f);
+			AdInterstitial.OnMovieEvent -= record;
+			Assert.Equal("unityads PLAY,unityads FINISH", string.Join(",", events));
 		}
 
 		[Theory]

@@ -25,6 +25,7 @@ namespace Game.Tests
 			Engine.Reset();
 			Engine.Exceptions.Clear();
 			UnityEngine.Random.InitState(1);
+			Application.systemLanguage = SystemLanguage.Japanese;
 			Console.SetOut(Output);
 		}
 

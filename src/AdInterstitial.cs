@@ -50,7 +50,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 	/// <summary>
 	/// アドマスターデータのデシリアライズ処理
 	/// </summary>
-	public static System.Collections.IEnumerator DataDeserialize()
+	public static IEnumerator DataDeserialize()
 	{
 		return Instance.masterdata.IDataDeserialize();
 	}
@@ -159,8 +159,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 	/// </summary>
 	void AdSettingLoad()
 	{
-		string instemode = string.Empty;
-		instemode = Act.ActData.GetString("interstitialmode");
+		string instemode = Act.ActData.GetString("interstitialmode");
 		// Outside Japan the world key replaces the domestic one, and the stage-select slot is
 		// always fluct.
 		if (!AdUtility.IsJapan)
@@ -169,8 +168,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 		}
 		InsteType = AdTypeCheck(AdInsteShowTiming.BACKGROUND, instemode);
 
-		string stagemode = string.Empty;
-		stagemode = Act.ActData.GetString("stageselectfullmode");
+		string stagemode = Act.ActData.GetString("stageselectfullmode");
 		if (!AdUtility.IsJapan)
 		{
 			stagemode = "fluct";
@@ -286,8 +284,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 
 		// The failed network was removed from sub_inste above, so the fallback scan cannot pick it
 		// again.
-		var insteType = SubInsteInit();
-		return insteType;
+		return SubInsteInit();
 	}
 
 	/// <summary>
@@ -495,7 +492,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 	/// <summary>
 	/// インステ広告InitASP削除
 	/// </summary>
-	/// <param name="aspname"></param>
+	/// <param name="aspnames"></param>
 	void InitInsteDelete(params string[] aspnames)
 	{
 		for (int i = 0; i < aspnames.Length; i++)
@@ -689,7 +686,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 	/// <summary>
 	/// Nendインステ広告です
 	/// </summary>
-	NendUnityPlugin.AD.NendAdInterstitial_Custom nendinste;
+	NendAdInterstitial_Custom nendinste;
 	string nendinste_spotid;
 
 	/// <summary>
@@ -769,7 +766,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 	/// イベント引数。以下のプロパティが通知されます。
 	/// • NendAdInterstitalStatusCode StatusCode
 	/// </param>
-	void OnNendInsteFinishLoad(object sender, NendUnityPlugin.AD.NendAdInterstitialLoadEventArgs args)
+	void OnNendInsteFinishLoad(object sender, NendAdInterstitialLoadEventArgs args)
 	{
 		switch (args.StatusCode)
 		{
@@ -1009,9 +1006,9 @@ public class AdInterstitial : Singleton<AdInterstitial>
 				nendinstemovie.AdClosed += NendInsteMovieDismissed;
 
 				//フルボード広告をフォールバックに設定する場合
-				AdData.NendInsteData nendfulldata = masterdata.nenddata.FullBoard;
-				string fullkey = nendfulldata.ApiKey;
-				string fullid = nendfulldata.SpotID;
+				AdData.NendInsteData fallbackdata = masterdata.nenddata.FullBoard;
+				string fullkey = fallbackdata.ApiKey;
+				string fullid = fallbackdata.SpotID;
 				// The fallback full board uses test IDs when the video is in test mode. Otherwise
 				// it is added only if the full board itself is available.
 				if (nendinstemoviedata.IsTestMode)
@@ -1020,7 +1017,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 					fullid = "NEND_TEST_FULLBOARD_SPOT_ID";
 					nendinstemovie.AddFallbackFullboard(fullid, fullkey);
 				}
-				else if (nendfulldata.IsAvailability)
+				else if (fallbackdata.IsAvailability)
 				{
 					nendinstemovie.AddFallbackFullboard(fullid, fullkey);
 				}
@@ -2235,8 +2232,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 		}
 		catch (Exception ex)
 		{
-			var message = string.Format("unityads Show Exception");
-			throw new AdShowException(message, ex);
+			throw new AdShowException("unityads Show Exception", ex);
 		}
 	}
 
@@ -2254,8 +2250,7 @@ public class AdInterstitial : Singleton<AdInterstitial>
 		}
 		catch (Exception ex)
 		{
-			var message = string.Format("unityads Show Exception");
-			throw new AdShowException(message, ex);
+			throw new AdShowException("unityads Show Exception", ex);
 		}
 	}
 

@@ -10,7 +10,7 @@ public class GameManager : MonoBehaviour {
 	//これをクリアするとエンディングへ
 	const int last_stage = 7;
 
-	[HeaderAttribute("共通変数")]
+	[Header("共通変数")]
 	public int stage_num;
 	public UI_Manager ui;
 	public UI_UpScreen up_screen;

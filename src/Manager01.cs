@@ -42,7 +42,7 @@ public class Manager01 : GameManager {
 
 	//インスペクタで接続するスクリプト
 
-	[HeaderAttribute("St01変数")]
+	[Header("St01変数")]
 	[SerializeField]
 	St01Obj st01 = null;
 	[SerializeField]

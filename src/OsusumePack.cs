@@ -45,11 +45,11 @@ public class OsusumePack : MonoBehaviour {
         errmessage = string.Empty;
         if (frame.activeSelf) frame.SetActive(false);
 
-        ic = this.gameObject.AddComponent<InstallCheckPlugin>();
+        ic = gameObject.AddComponent<InstallCheckPlugin>();
         spritecoll2d = sprite.GetComponent<Collider2D>();
 
         if (webviewobj == null) {
-            webviewobj = this.gameObject.AddComponent<WebViewObject>();
+            webviewobj = gameObject.AddComponent<WebViewObject>();
             webviewobj.Init((msg) => {
                 Debug.Log(string.Format("CallFromJS[{0}]", msg));
             }, false, string.Empty, null, null, true);
@@ -105,7 +105,7 @@ public class OsusumePack : MonoBehaviour {
         webviewobj.SetMargins(left_remain, top_remain, right_remain, buttom_remain);
 
         try {
-            webviewobj.LoadURLWithData(this.GetAccessURL());
+            webviewobj.LoadURLWithData(GetAccessURL());
             isinit = true;
         } catch (System.Exception) {
             isinit = false;
@@ -113,8 +113,7 @@ public class OsusumePack : MonoBehaviour {
     }
     //URLをリクエストする
     private string GetAccessURL() {
-        string fid = "";
-        fid = "YOUR_FID";
+        string fid = "YOUR_FID";
         string unique_id = Crypt.Decrypt(PlayerPrefs.GetString("クッキー"));
         string url = PublicMethod.StringBuild(
             ServerExamination.BaseURL,

@@ -13,7 +13,7 @@ public class Result : MonoBehaviour {
         fade.Init();
         fade.i_fade.color = Color.black;
         fade.i_fade.start_color = Color.black;
-        fade.i_fade.end_color = new Color(0f, 0f, 0f, 0f);
+        fade.i_fade.end_color = Color.clear;
     }
 
     IEnumerator Start() {

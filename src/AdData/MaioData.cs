@@ -40,11 +40,11 @@ namespace AdData
 			
 			
 #if UNITY_IOS
-		public string       MediaID		{  get {  var mid = this.ios.MediaID;  return mid;     }    }
-		public string       SpotID     	{  get {  var sid = this.ios.SpotID;  return sid;     }    }
+		public string       MediaID		{  get {  return this.ios.MediaID;     }    }
+		public string       SpotID     	{  get {  return this.ios.SpotID;     }    }
 #else
-		public string       MediaID		{  get {  var mid = this.and.MediaID;  return mid;     }    }
-		public string       SpotID     	{  get {  var sid = this.and.SpotID;  return sid;     }    }
+		public string       MediaID		{  get {  return this.and.MediaID;     }    }
+		public string       SpotID     	{  get {  return this.and.SpotID;     }    }
 #endif
 
         /// <summary>

@@ -20,14 +20,8 @@ public class InputSt03 : MonoBehaviour
 
     public InputSt03()
     {
-        this.pushes = new List<int>();
-        List<int> list = new List<int>();
-        list.Add(3);
-        list.Add(1);
-        list.Add(0);
-        list.Add(1);
-        list.Add(3);
-        this.answers = list;
+        pushes = new List<int>();
+        answers = new List<int> { 3, 1, 0, 1, 3 };
     }
 
     public void Init()

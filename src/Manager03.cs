@@ -360,8 +360,8 @@ public class Manager03 : GameManager
             // reach stage clear.
             givecnt++;
 
-            // The top toolbar stays hidden from here on, and no code shown here brings it back, so
-            // the ending dialogue runs without it.
+            // The top toolbar stays hidden from here on; nothing brings it back before StageClear,
+            // so the ending dialogue runs without it.
             ui.tool.top.obj.SetActive(false);
             ItemUse("item_64_nut");
             st03.snowobj.SetActive(false);

@@ -18,7 +18,7 @@ public class MidInputSt06 : MonoBehaviour {
 
     public MidInputSt06() {
         pushes = new List<int>();
-        this.answers = new List<int> { 0, 2, 2, 0, 2, 1 }; //正解ボタン
+        answers = new List<int> { 0, 2, 2, 0, 2, 1 }; //正解ボタン
     }
     
     public void Init() {
@@ -52,7 +52,7 @@ public class MidInputSt06 : MonoBehaviour {
             if (pushes.Count == answers.Count) {
                 if (MyExtention.ListEqual(pushes, answers)) { //正解
                     isclear = true;
-                    this.mana.MidInputAfter();
+                    mana.MidInputAfter();
                 } else { //不正解
                     // The sequence restarts from empty after a wrong attempt.
                     pushes.Clear();

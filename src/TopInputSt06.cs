@@ -18,8 +18,8 @@ public class TopInputSt06 : MonoBehaviour {
     private bool isok; //クリアしてればもう反応しなくする
 
     public TopInputSt06() {
-        this.pushes = new List<int> { 0, 0, 0 };
-        this.answers = new List<int> { 4, 3, 1 };
+        pushes = new List<int> { 0, 0, 0 };
+        answers = new List<int> { 4, 3, 1 };
     }
     
     public void OnReset() {
@@ -28,7 +28,7 @@ public class TopInputSt06 : MonoBehaviour {
 
     void Update() {
         // The hold timer runs only while this screen is shown, so switching away pauses it.
-        if (this.mana.up_screen.now_up == "Up_Scr08_ChestInput1") {
+        if (mana.up_screen.now_up == "Up_Scr08_ChestInput1") {
             if (isclear && !isok) {
                 nontime += Time.deltaTime;
                 if (nontime >= 1) {
@@ -37,7 +37,7 @@ public class TopInputSt06 : MonoBehaviour {
                     for (int i = 0; i < btncols.Count; i++) {
                         btncols[i].enabled = false;
                     }
-                    this.mana.TopInputAfter();
+                    mana.TopInputAfter();
                 }
             }
         }
@@ -46,18 +46,18 @@ public class TopInputSt06 : MonoBehaviour {
     //-------上画面入力操作
     public void OnBtn(int num) {
         AudioController.Play("btn");
-        this.pushes[num]++;
+        pushes[num]++;
         // Wraps the dial to 0 past its last sprite, e.g. with 5 sprites a press at 4 gives 0.
-        if (this.pushes[num] >= btns[num].sprite.Count) {
-            this.pushes[num] = 0;
+        if (pushes[num] >= btns[num].sprite.Count) {
+            pushes[num] = 0;
         }
-        this.btns[num].ChangeNum(this.pushes[num]);
-        this.InputCheck();
+        btns[num].ChangeNum(pushes[num]);
+        InputCheck();
     }
 
     //-------入力正誤判定
     void InputCheck() {
-        if (MyExtention.ListEqual(this.pushes, this.answers)) {
+        if (MyExtention.ListEqual(pushes, answers)) {
             isclear = true;
         } else {
             isclear = false;

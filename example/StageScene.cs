@@ -12,7 +12,6 @@ namespace Example
 	{
 		public readonly T mana;
 		public readonly GameObject screens, ups;
-		readonly Dictionary<int, GameObject> screenobjs = new Dictionary<int, GameObject>();
 		readonly Dictionary<string, GameObject> panels = new Dictionary<string, GameObject>();
 
 		public StageScene(int stage, int first)
@@ -92,11 +91,8 @@ namespace Example
 			var go = Obj(UI_Screen.ScreenName(num), screens, false);
 			mana.screen.screens.Add(go);
 			mana.screen.moves.Add(new UI_Screen.MoveData { screen = num, left = left, right = right, center = center });
-			screenobjs[num] = go;
 			return go;
 		}
-
-		public GameObject Scr(int num) { return screenobjs[num]; }
 
 		/// <summary>The up-screen of that name, made on first use.</summary>
 		public GameObject Up(string name)

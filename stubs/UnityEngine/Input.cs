@@ -87,7 +87,6 @@ namespace UnityEngine
 
 	public class Collider : Behaviour
 	{
-		public Bounds bounds;
 	}
 
 	public class Collider2D : Behaviour

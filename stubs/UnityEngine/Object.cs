@@ -64,7 +64,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get; }
-		public GameObject gameObject { get { return this; } }
 		/// <summary>Layer 2 is Ignore Raycast: the physics raycasts pass through it.</summary>
 		public int layer { get; set; }
 		public bool activeSelf { get { return active; } }

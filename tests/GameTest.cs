@@ -50,6 +50,9 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>Taps the space-separated names in turn.</summary>
+		protected static void Taps(string names) { Tap(names.Split(' ')); }
+
 		protected static void Wait(float seconds) { Player.Wait(seconds); }
 
 		protected static string View { get { return Player.View(); } }

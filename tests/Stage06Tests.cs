@@ -6,8 +6,6 @@ namespace Game.Tests
 	/// <summary>Stage06 in the host's scene: the chest's two coded drawers, the door nails, the kitchen fire, the lamp and the bank.</summary>
 	public class Stage06Tests : GameTest
 	{
-		static void Taps(string names) { Tap(names.Split(' ')); }
-
 		static void Press(string dial, int times)
 		{
 			for (int i = 0; i < times; i++) { Tap(dial); }

@@ -9,8 +9,6 @@ namespace Game.Tests
 	{
 		const string RightLayout = "item_64_dish_offering2 Place1 item_64_dish_offering3 Place2 item_64_dish_offering1 Place3 item_64_dish_offering4 Place4";
 
-		static void Taps(string names) { Tap(names.Split(' ')); }
-
 		static bool Held(string name) { return Object.FindObjectOfType<GameManager>().item.IndexOf(name) >= 0; }
 
 		static bool Shown(string name) { return Engine.Objects.Any(g => g.name == name && g.activeSelf); }
